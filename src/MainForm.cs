@@ -191,7 +191,8 @@ namespace PasswordButtons
             if(Config.Value.Settings.CopyAction==CopyAction.Add) {
                 IDataObject data=Clipboard.GetDataObject();
                 string str;
-                if(data.GetDataPresent(DataFormats.Text)) {
+                // Mono returns no data object for an empty clipboard.
+                if(data!=null && data.GetDataPresent(DataFormats.Text)) {
                     str=(string)data.GetData(DataFormats.Text);
                 }
                 else {
