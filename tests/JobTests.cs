@@ -77,7 +77,7 @@ namespace PasswordButtons
         {
             return (T)parent.Controls.Find(name,true).Single();
         }
-        internal static Password P(string name,string chars="abc",int minLength=6,int maxLength=8)
+        internal static Password RuleSet(string name,string chars="abc",int minLength=6,int maxLength=8)
         {
             return new Password(name,minLength,maxLength,false,chars,false,false);
         }
@@ -140,7 +140,7 @@ namespace PasswordButtons
         [Fact]
         public void Generate_FillsThePanelFromTheSelectedRuleSetOnStart()
         {
-            ConfigValue value=With(P("a"),P("digits","exp:[0-2]",5,7));
+            ConfigValue value=With(RuleSet("a"),RuleSet("digits","exp:[0-2]",5,7));
             value.Password.SelectedIndex=1;
             value.Settings.AutoGenerate=true;
             Saved(value);
@@ -155,7 +155,7 @@ namespace PasswordButtons
         [Fact]
         public void Copy_ReplacesOrAppendsToTheClipboard()
         {
-            ConfigValue value=With(P("a"));
+            ConfigValue value=With(RuleSet("a"));
             value.Settings.AutoGenerate=true;
             value.Settings.CopyAction=CopyAction.Replace;
             Saved(value);
@@ -174,7 +174,7 @@ namespace PasswordButtons
         [Fact]
         public void RuleSets_AreAddedTemporarilyAddedAndUpdatedInTheDialog()
         {
-            Config.Value=With(P("a"),P("b","exp:[0-9]",4,4));
+            Config.Value=With(RuleSet("a"),RuleSet("b","exp:[0-9]",4,4));
             OptionForm dialog=new OptionForm();
             ListBox list=Find<ListBox>(dialog,"PasswordsList");
             Drive(dialog,
@@ -201,7 +201,7 @@ namespace PasswordButtons
         [Fact]
         public void Behaviour_IsStoredOnOkAndTheMainWindowFollows()
         {
-            Saved(With(P("a"),P("digits","123",4,4)));
+            Saved(With(RuleSet("a"),RuleSet("digits","123",4,4)));
             MainForm form=new MainForm();
             Form dialog=null;
             Drive(form,
