@@ -50,15 +50,18 @@ namespace PasswordButtons
                 try {
                     if(next<steps.Length) {
                         depth++;
-                        steps[next++]();
-                        depth--;
+                        try {
+                            steps[next++]();
+                        }
+                        finally {
+                            depth--;
+                        }
                         return;
                     }
                 }
                 catch(Exception ex) {
                     error=ExceptionDispatchInfo.Capture(ex);
                     next=steps.Length;
-                    depth=0;
                 }
                 foreach(Form open in Application.OpenForms.Cast<Form>().Reverse().ToList()) {
                     open.Close();
