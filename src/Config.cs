@@ -11,6 +11,8 @@ namespace PasswordButtons
     {
         public static ConfigValue Value=new ConfigValue();
         private static string xmlFileName;
+        // The file's Version as read, before ConvertOldVersion rewrites it.
+        private static string fileVersion;
 
         /// <summary>
         /// A name without an extension gets ".xml". With no file, four sample rule sets are created
@@ -45,8 +47,9 @@ namespace PasswordButtons
 
             Serialize serialize=new Serialize(xmlFileName);
             Value=serialize.Read(Value);
+            password=Value.Password;
 
-            if(Value.Version.CompareTo("108")<=0
+            if(fileVersion.CompareTo("108")<=0
                     && password.SelectedIndex>=password.Items.Count)
             {
                 password.SelectedIndex=0;
@@ -72,10 +75,9 @@ namespace PasswordButtons
                 selectedName=selectedName.Substring("(一時設定) ".Length);
             }
 
-            // The selection is found again by name. EndsWith lets a removed prefixed entry map to
-            // the saved entry with the same remaining name. The first match wins; otherwise index
-            // 0 is used.
-            int index=password.Items.Select(i => i.Name).ToList().FindIndex(s => s.EndsWith(selectedName));
+            // The selection is found again by name, so a removed prefixed entry maps to the saved
+            // entry with the same remaining name. The first match wins; otherwise index 0 is used.
+            int index=password.Items.Select(i => i.Name).ToList().FindIndex(s => s==selectedName);
             password.SelectedIndex=(index>=0 ? index : 0);
 
             {
@@ -94,6 +96,7 @@ namespace PasswordButtons
             doc.XmlResolver=null;
             doc.Load(xmlFileName);
             XmlElement eRoot=doc.DocumentElement;
+            fileVersion=eRoot["Version"].InnerText;
 
             // Files at version 111 or later need no conversion.
             if(eRoot["Version"].InnerText.CompareTo("111")>=0) {

@@ -130,6 +130,8 @@ namespace PasswordButtons
         {
             Cursor=Cursors.WaitCursor;
 
+            // The old buttons are disposed, so their window handles are released.
+            foreach(Control button in ButtonsPanel.Controls.Cast<Control>().ToArray()) button.Dispose();
             ButtonsPanel.Controls.Clear();
             ButtonsPanel.Font=buttonFont;
             // AutoScroll is off before the grid is sized, so ClientSize is not reduced by scroll
@@ -231,11 +233,13 @@ namespace PasswordButtons
                 Font=Font,
             };
             optionForm.ShowDialog();
+            optionForm.Dispose();
             UpdateControls();
 
             // Either regenerates right away, or goes through the commit handler so generation
             // happens only if the index moved.
             if(optionForm.ChangedSelectedPassword) {
+                prevSelectedIndex=Config.Value.Password.SelectedIndex;
                 AutoGenerate();
             }
             else {

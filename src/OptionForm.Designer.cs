@@ -205,7 +205,7 @@ namespace PasswordButtons
             DialogResult = System.Windows.Forms.DialogResult.None;
 
             // 自動更新の場合。
-            if (Config.Value.Settings.AutoUpdate && UpdatePasswordButton.Enabled)
+            if (AutoUpdateCheck.Checked && UpdatePasswordButton.Enabled)
             {
                 if (!AddOrUpdatePassword(false)) return;
             }

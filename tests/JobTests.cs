@@ -33,6 +33,13 @@ namespace PasswordButtons
   <History><Chars>xyz</Chars><Chars>ab12</Chars></History>
 </PasswordButtons>";
 
+        // Mono 6.8 may abort at exit when the runner's closing Task.Delay starts the process's
+        // first timer while it shuts down; a timer started here first keeps that from happening.
+        static JobTests()
+        {
+            new System.Threading.Timer(s => { }).Dispose();
+        }
+
         /// <summary>
         /// Shows the form modally and runs one step each time the message loop, or a dialog's
         /// nested one, goes idle; then every open form is closed. A failed step is thrown.
@@ -152,6 +159,9 @@ namespace PasswordButtons
                 Control.ControlCollection buttons=Find<Control>(form,"ButtonsPanel").Controls;
                 Assert.NotEmpty(buttons);
                 Assert.All(buttons.Cast<Control>(),b => Assert.Matches("^[0-2]{5,7}$",b.Text));
+                Control old=buttons[0];
+                Find<Button>(form,"GeneratePasswordButton").PerformClick();
+                Assert.True(old.IsDisposed);
             });
         }
 
@@ -268,6 +278,13 @@ namespace PasswordButtons
             Assert.Equal(CopyAction.ReplaceAndConfirm,value.Settings.CopyAction);
             Assert.Equal(new[] { "xyz","ab12" },value.History);
             Assert.Equal(new Rectangle(50,60,500,400),value.Window.Bounds);
+
+            // A version 108 file may hold a selection past its rule sets; it falls back to the first.
+            File.Delete(backup);
+            File.WriteAllText(file,OldXml.Replace("<Version>110<","<Version>108<").Replace("<SelectedIndex>1<","<SelectedIndex>2<"));
+            Config.Value=new ConfigValue();
+            Config.Read(file);
+            Assert.Equal(0,Config.Value.Password.SelectedIndex);
         }
 
         [Fact]
