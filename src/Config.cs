@@ -146,15 +146,13 @@ namespace PasswordButtons
         /// </summary>
         private static void RenameTag(XmlNode node,string newName,string oldName)
         {
-            string s=node.InnerXml;
-            node.InnerXml=Regex.Replace(s,"<(?<isEnd>/?)"+oldName+">","<${isEnd}"+newName+">");
+            node.InnerXml=Regex.Replace(node.InnerXml,"<(?<isEnd>/?)"+oldName+">","<${isEnd}"+newName+">");
         }
-        private static void AddAnotherElement(XmlNode newNode,XmlNode oldNode)
+        private static void AddAnotherElement(XmlNode parentNode,XmlNode oldNode)
         {
-            XmlElement adding;
-            adding=oldNode.OwnerDocument.CreateElement(oldNode.Name);
+            XmlElement adding=oldNode.OwnerDocument.CreateElement(oldNode.Name);
             adding.InnerXml=oldNode.InnerXml;
-            newNode.AppendChild(adding);
+            parentNode.AppendChild(adding);
         }
     }
 }
