@@ -224,8 +224,7 @@ namespace PasswordButtons
             // 動作
             config.Settings.AutoGenerate = AutoGenerateCheck.Checked;
             config.Settings.AutoUpdate = AutoUpdateCheck.Checked;
-            System.Collections.Generic.List<RadioButton> 
-                r = CopyActionGroup.Controls.Cast<RadioButton>().ToList();
+            System.Collections.Generic.List<RadioButton> r = CopyActionGroup.Controls.Cast<RadioButton>().ToList();
             config.Settings.CopyAction = (CopyAction)r.FindIndex(c => c.Checked);
 
             DialogResult = System.Windows.Forms.DialogResult.OK;
@@ -327,8 +326,8 @@ namespace PasswordButtons
         {
             Password p = passwords[PasswordsList.SelectedIndex];
 
-            MinLengthUpDown.Value = (decimal)p.MinLength;
-            MaxLengthUpDown.Value = (decimal)p.MaxLength;
+            MinLengthUpDown.Value = p.MinLength;
+            MaxLengthUpDown.Value = p.MaxLength;
             MaxLengthUpDown.Tag = p.MaxLength;          // FixedLengthが両方Onになることで値が変更されるのを防ぐ
             FixedLengthCheck.Checked = p.FixedLength;
             CharsComboBox.Text = p.Chars;
