@@ -99,7 +99,7 @@ namespace PasswordButtons
             fileVersion=eRoot["Version"].InnerText;
 
             // Files at version 111 or later need no conversion.
-            if(eRoot["Version"].InnerText.CompareTo("111")>=0) {
+            if(fileVersion.CompareTo("111")>=0) {
                 return;
             }
             // The ".110" backup created below is never converted again.
